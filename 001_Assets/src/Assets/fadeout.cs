@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class fadeout : MonoBehaviour
+{
+
+    public float fadeSpeed = 0.5f;
+    public float alpha = 1f;
+    public int fadeDir = -1;
+
+    public virtual void OnGUI()
+    {
+        alpha += fadeDir * fadeSpeed * Time.deltaTime;
+        alpha = Mathf.Clamp01(alpha);
+
+        Color color = renderer.material.color;
+        color.a = alpha;
+        renderer.material.color = color;
+    }
+}

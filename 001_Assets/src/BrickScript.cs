@@ -1,0 +1,250 @@
+using System;
+
+using UnityEngine;
+
+public partial class BrickScript : MonoBehaviour {
+
+	public virtual void Red_Silver_Effect() {
+		this.health -= 1;
+		if (this.health == 3) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 2);
+		} else if (this.health == 2) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 3);
+		} else if (this.health == 1) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 4);
+		} else if (this.health == 0 && !(this.Collected)) {
+			this.Collected = true;
+			Debug.Log("get Red_Silver");
+			this.score.AddScore(3);
+			this.score.AddScore(12);
+			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.ProduceGemAndLove("Silver");
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.silverGem, this.gameObject.transform.position, Quaternion.identity);
+			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+				this.levelScript.Red_Number = (this.levelScript.Red_Number + 1);
+				this.levelScript.SilverGem_Number = (this.levelScript.SilverGem_Number + 1);
+			}
+			this.BrickPositioner.SendEmptyAndDestroy();
+		}
+	}
+
+	public virtual void Red_Gold_Effect() {
+		this.health -= 1;
+		if (this.health == 3) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 2);
+		} else if (this.health == 2) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 3);
+		} else if (this.health == 1) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 4);
+		} else if (this.health == 0 && !(this.Collected)) {
+			this.Collected = true;
+			Debug.Log("get Red_Gold");
+			this.score.AddScore(3);
+			this.score.AddScore(13);
+			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.ProduceGemAndLove("Gold");
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.goldGem, this.gameObject.transform.position, Quaternion.identity);
+			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+				this.levelScript.Red_Number = (this.levelScript.Red_Number + 1);
+				this.levelScript.GoldGem_Number = (this.levelScript.GoldGem_Number + 1);
+			}
+			this.BrickPositioner.SendEmptyAndDestroy();
+		}
+	}
+
+	public virtual void Valcon_Blue_Effect() {
+		this.health -= 1;
+		if (this.health == 4) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 1);
+		} else if (this.health == 3) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 2);
+		} else if (this.health == 2) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 3);
+		} else if (this.health == 1) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 4);
+		} else if (this.health == 0 && !(this.Collected)) {
+			this.Collected = true;
+			Debug.Log("get Valcon_Blue");
+			this.score.AddScore(4);
+			this.score.AddScore(10);
+			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.ProduceGemAndLove("Blue");
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.blueGem, this.gameObject.transform.position, Quaternion.identity);
+			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
+				this.levelScript.BlueGem_Number = (this.levelScript.BlueGem_Number + 1);
+			}
+			this.BrickPositioner.SendEmptyAndDestroy();
+		}
+	}
+
+	public virtual void Valcon_Green_Effect() {
+		this.health -= 1;
+		if (this.health == 4) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 1);
+		} else if (this.health == 3) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 2);
+		} else if (this.health == 2) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 3);
+		} else if (this.health == 1) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 4);
+		} else if (this.health == 0 && !(this.Collected)) {
+			this.Collected = true;
+			Debug.Log("get Valcon_Green");
+			this.score.AddScore(4);
+			this.score.AddScore(11);
+			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.ProduceGemAndLove("Green");
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.greenGem, this.gameObject.transform.position, Quaternion.identity);
+			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
+				this.levelScript.GreenGem_Number = (this.levelScript.GreenGem_Number + 1);
+			}
+			this.BrickPositioner.SendEmptyAndDestroy();
+		}
+	}
+
+	public virtual void Valcon_Red_Effect() {
+		this.health -= 1;
+		if (this.health == 4) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 1);
+		} else if (this.health == 3) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 2);
+		} else if (this.health == 2) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 3);
+		} else if (this.health == 1) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 4);
+		} else if (this.health == 0 && !(this.Collected)) {
+			this.Collected = true;
+			Debug.Log("get Valcon_Red");
+			this.score.AddScore(4);
+			this.score.AddScore(9);
+			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.ProduceGemAndLove("Red");
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.redGem, this.gameObject.transform.position, Quaternion.identity);
+			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
+				this.levelScript.RedGem_Number = (this.levelScript.RedGem_Number + 1);
+			}
+			this.BrickPositioner.SendEmptyAndDestroy();
+		}
+	}
+
+	public virtual void Valcon_Silver_Effect() {
+		this.health -= 1;
+		if (this.health == 4) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 1);
+		} else if (this.health == 3) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 2);
+		} else if (this.health == 2) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 3);
+		} else if (this.health == 1) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 4);
+		} else if (this.health == 0 && !(this.Collected)) {
+			this.Collected = true;
+			Debug.Log("get Valcon_Silver");
+			this.score.AddScore(4);
+			this.score.AddScore(12);
+			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.ProduceGemAndLove("Silver");
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.silverGem, this.gameObject.transform.position, Quaternion.identity);
+			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
+				this.levelScript.SilverGem_Number = (this.levelScript.SilverGem_Number + 1);
+			}
+			this.BrickPositioner.SendEmptyAndDestroy();
+		}
+	}
+
+	public virtual void Valcon_Gold_Effect() {
+		this.health -= 1;
+		if (this.health == 4) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 1);
+		} else if (this.health == 3) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 2);
+		} else if (this.health == 2) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 3);
+		} else if (this.health == 1) {
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickCrack, this.gameObject.transform.position, Quaternion.identity);
+			this.anim_child_break.SetInteger("status", 4);
+		} else if (this.health == 0 && !(this.Collected)) {
+			this.Collected = true;
+			Debug.Log("get Valcon_Gold");
+			this.score.AddScore(4);
+			this.score.AddScore(13);
+			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.ProduceGemAndLove("Gold");
+			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
+			Instantiate(this.goldGem, this.gameObject.transform.position, Quaternion.identity);
+			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
+				this.levelScript.GoldGem_Number = (this.levelScript.GoldGem_Number + 1);
+			}
+			this.BrickPositioner.SendEmptyAndDestroy();
+		}
+	}
+}

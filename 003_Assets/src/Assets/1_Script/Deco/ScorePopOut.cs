@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+
+public class ScorePopOut : AutoInPack {
+
+	void Start () {
+		
+		Destroy(this.gameObject, 1.0f);
+	}
+}
