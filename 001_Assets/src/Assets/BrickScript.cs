@@ -688,6 +688,15 @@ public partial class BrickScript : MonoBehaviour
                 this.Other = other;
                 this.Owner = owner;
             }
+
+            internal IEnumerator Handler;
+
+            public override bool MoveNext()
+            {
+                if (Handler == null) Handler = Owner.OnTriggerEnter2D(Other);
+                if (!Handler.MoveNext()) return false;
+                return Yield(1, Handler.Current as WaitForSeconds);
+            }
         }
     }
 }

@@ -374,6 +374,7 @@ public class PlayerSC : MonoBehaviour {
 
 		if ( !isLifeDes) {
 			levelScript.dragonLife = levelScript.dragonLife -1;			
+			life = life -1;
 			levelScript.RandomAddSupport ();
 
 			health = defaultHealth;
@@ -613,6 +614,7 @@ public class PlayerSC : MonoBehaviour {
 			break;
 				
 		case 5 : 
+			if ( levelScript.timeLimited ) MainTimerDes();
 			if ( dragon.status == 0 ) {
 				(( CircleCollider2D )this.GetComponent ( typeof ( CircleCollider2D ))).radius = 5.5f;
 				(( CircleCollider2D )this.GetComponent ( typeof ( CircleCollider2D ))).center = new Vector2 ( 0.0f , 1.5f );
@@ -960,6 +962,7 @@ public class PlayerSC : MonoBehaviour {
 		}else if ( this.transform.position.x > -0.1f ) {
 			if ( this.transform.position.x < 0.1f ) {
 				gotPosition = true;
+				got = true;
 
 				this.transform.position = startPos;
 				go = false;

@@ -109,6 +109,7 @@ public partial class BrickScript : MonoBehaviour {
 		dragonScript = (Dragon)dragonPlayer.gameObject.GetComponent(typeof(Dragon));
 		playerScript = (PlayerSC)dragonPlayer.gameObject.GetComponent(typeof(PlayerSC));
 		levelScript =(MyStage)GameObject.FindGameObjectWithTag("LevelManager").GetComponent(typeof(MyStage));
+		scoreScript =(MyScore)GameObject.FindGameObjectWithTag("LevelManager").GetComponent(typeof(MyScore));
 		eventScript =(LoadCSV)GameObject.FindGameObjectWithTag("EventControoler").GetComponent(typeof(LoadCSV));
 		score = (LoadScore)GameObject.Find("ScoreData").GetComponent(typeof(LoadScore));
 		frameground=(FrameGroundStar)GameObject.Find("FrameGround").GetComponent(typeof(FrameGroundStar));
@@ -175,6 +176,7 @@ public partial class BrickScript : MonoBehaviour {
 				isUpdateIce = false;
 			}
 			StartCoroutine(BreakBobAndFan());
+			StartCoroutine(BreakSpidersilk());
 		}
 	}
 

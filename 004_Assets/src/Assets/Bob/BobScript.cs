@@ -35,6 +35,7 @@ public class BobScript : MonoBehaviour
 
 		if (this.health == 0)
 		{
+			((MyScore)GameObject.FindGameObjectWithTag("LevelManager").GetComponent(typeof(MyScore))).Bob21_Nnumber += 1;
 			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
 		}
 	}

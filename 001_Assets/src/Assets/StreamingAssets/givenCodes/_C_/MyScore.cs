@@ -371,6 +371,17 @@ public class MyScore : MonoBehaviour
 			if(Bell25_Nnumber > past_bell)
 				saveScript.SetStage_Star(LevelSelcet.stageInt,LevelSelcet.levelInt,Bell25_Nnumber);
 			
+			// 最好成績 (上傳前 notUpload = 1)
+			
+			string levelName = LevelSelcet.stageInt + "-" + LevelSelcet.levelInt;
+			int my_score = GameObject.Find("ScoreData").GetComponent<LoadScore>().totalScore;
+			
+			if(my_score > PlayerPrefs.GetInt("score" + levelName))
+			{
+				PlayerPrefs.SetInt("score" + levelName, my_score);
+				PlayerPrefs.SetInt("notUpload" + levelName, 1);
+			}
+			
 			// 過關
 			saveScript.SetStage_Clear(LevelSelcet.stageInt,LevelSelcet.levelInt);
 
@@ -814,6 +825,27 @@ public class MyScore : MonoBehaviour
 			ShowConditionText(i,listName[i],listNumber[i]);
 		}
 
+		// 關卡中擊破與收集的數量 (MyStage 計數)
+		
+		Brick1_Nnumber = levelScript.Soil_Number;
+		Brick2_Nnumber = levelScript.Rock_Number;
+		Brick3_Nnumber = levelScript.Red_Number;
+		Brick4_Nnumber = levelScript.Valcon_Number;
+		blueGem_Number = levelScript.BlueGem_Number;
+		greenGem_Number = levelScript.GreenGem_Number;
+		redGem_Number = levelScript.RedGem_Number;
+		silverGem_Number = levelScript.SilverGem_Number;
+		goldGem_Number = levelScript.GoldGem_Number;
+		love_Number = levelScript.Love_Number;
+		hourGlass_Number = levelScript.Hourglass_Number;
+		star1_Number = levelScript.Star1_Number;
+		star2_Number = levelScript.Star2_Number;
+		star3_Number = levelScript.Star3_Number;
+		Treasure20_Nnumber = levelScript.Treasure_Number;
+		FanR23_Nnumber = levelScript.FanR_Number;
+		FanL24_Nnumber = levelScript.FanL_Number;
+		Bell25_Nnumber = levelScript.Bell_Number;
+		
 		ClearCondition1();
 		ClearCondition2();
 		

@@ -1,10 +1,9 @@
 using UnityEngine;
 using System.Collections;
 
-[System.Serializable]
 public partial class BrickScript : MonoBehaviour {
 	
-	IEnumerator OnCollisionEnter2D(Collision2D theCollision){
+	IEnumerator RangeCollisionEnter2D(Collision2D theCollision){
 		
 		if (GameObject.FindGameObjectWithTag("Player") != null) {
 			
