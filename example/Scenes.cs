@@ -80,7 +80,6 @@ public static class Scenes {
 
 		GameObject island = Make("island");
 		island.AddComponent<SpriteRenderer>();
-		island.AddComponent<BoxCollider2D>();
 		island.AddComponent<OpenLevelNGUI>();
 		Make("lock", "Untagged", island).AddComponent<StageLock>();
 		Prefab("Island", island);

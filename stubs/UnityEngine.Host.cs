@@ -298,7 +298,7 @@ namespace UnityEngine {
 		}
 
 		static bool Serialized(FieldInfo f, object owner) {
-			if (f.IsNotSerialized || f.IsInitOnly) return false;
+			if (f.IsInitOnly) return false;
 			if (owner.GetType().Assembly == typeof(Host).Assembly) return true;
 			return f.IsPublic && Serializable(f.FieldType);
 		}

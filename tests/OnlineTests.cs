@@ -21,7 +21,7 @@ public class OnlineTests {
 	}
 
 	static string OtherPlayer(string name, int bell) {
-		name = name + Rows("_User", "nickname", "counter").Count + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+		name = name + System.Guid.NewGuid().ToString("N").Substring(0, 8);
 		ParseUser user = new ParseUser { Username = name, Password = "secret" };
 		user["nickname"] = name;
 		user.SignUpAsync().Wait();
