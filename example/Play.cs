@@ -44,14 +44,19 @@ public static class Play {
 		Until(() => Application.loadedLevelName == "Stage" && GameObject.Find("stage01") != null, "the stage map");
 	}
 
-	// On the stage map: swipe to the stage's island and open it, pick the level, press Play; the story of 1-1 ends into the game.
-	public static void ChooseLevel(int stage, int level) {
+	// On the stage map: swipe to the stage's island and open it, pick the level (its Play panel opens).
+	public static void Pick(int stage, int level) {
 		GameObject islands = GameObject.FindGameObjectWithTag("Island");
 		if (islands.GetComponent<SpringPanel>() == null) islands.AddComponent<SpringPanel>();
 		islands.GetComponent<SpringPanel>().target = new Vector3(-410 * stage + 205, 0, 0);
 		Frames(2);
 		Tap(GameObject.Find("stage0" + stage));
 		Tap(GameObject.FindGameObjectWithTag("lv" + level));
+	}
+
+	// The level picked, then Play; the story of 1-1 ends into the game.
+	public static void ChooseLevel(int stage, int level) {
+		Pick(stage, level);
 		Tap(GameObject.Find("Play_Button"));
 		Until(() => Application.loadedLevelName == "Story" || Application.loadedLevelName == "Game", "the level's scene");
 		if (Application.loadedLevelName == "Story") GameObject.Find("EventControoler").GetComponent<LevelSelcet>().GotoScene_Game();

@@ -97,6 +97,16 @@ public static class Scenes {
 
 		GameObject play = Make("Play");
 		Make("Play_Button", "Untagged", play).AddComponent<Button>().press = "LoadingGame";
+		GameObject lockBG = Sprite("LockBG", "LockBG", play);
+		foreach (string describe in new[] { "Describe1", "Describe2", "Describe3" }) Make(describe, "Untagged", lockBG).AddComponent<UILabel>();
+		Sprite("Lock Button", "Untagged", lockBG).AddComponent<Button>().press = "Unlock";
+		Sprite("Play_Button_Fake", "Untagged", lockBG);
+		for (int i = 1; i <= 3; i++) {
+			GameObject needIcon = Sprite("Need Icon" + i, "Untagged", lockBG);
+			Sprite("Sprite", "Untagged", needIcon);
+			Sprite("cover", "Untagged", needIcon);
+		}
+		foreach (UISprite hidden in lockBG.GetComponentsInChildren<UISprite>()) hidden.enabled = hidden.name == "Sprite";
 		Prefab("Play", play);
 	}
 
@@ -244,6 +254,7 @@ public static class Scenes {
 		score.text_outOfMove = Make("text_outOfMove", "Untagged", score.Text_NGUI, false);
 		score.CoverPanel_NGUI = Make("CoverPanel_NGUI", "Untagged", null, false);
 		Make("Back_Button", "Untagged", score.LoseWin_NGUI).AddComponent<Button>().press = "GotoScene_Satge";
+		Make("Next_Button", "Untagged", score.Win_Panel).AddComponent<Button>().press = "PlayNextLevel";
 		PaintMyItem items = manager.AddComponent<PaintMyItem>();
 		items.LevelNow = Make("LevelNow");
 		items.LevelNow.AddComponent<UILabel>();
@@ -260,7 +271,7 @@ public static class Scenes {
 }
 
 // An NGUI button as the inspector wires it: a press calls the named method of the game's LevelSelcet (or Test).
-// A locked level's button lies under its lock, whose collider takes the press.
+// A locked level's button lies under its lock, whose collider takes the press; Play lies under Play_Button_Fake while it shows.
 public class Button : MonoBehaviour {
 	public string press = "";
 
@@ -271,7 +282,10 @@ public class Button : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("Island").GetComponent<Test>().SetLevelName(gameObject);
 			levels.ProducePlayPanel();
 		}
-		if (press == "LoadingGame") levels.LoadingGame();
+		GameObject fake = GameObject.Find("Play_Button_Fake");
+		if (press == "LoadingGame" && !(fake != null && fake.GetComponent<UISprite>().enabled)) levels.LoadingGame();
 		if (press == "GotoScene_Satge") levels.GotoScene_Satge();
+		if (press == "PlayNextLevel") levels.PlayNextLevel();
+		if (press == "Unlock") levels.GetComponent<PaintBells>().Unlock(transform.parent.gameObject);
 	}
 }

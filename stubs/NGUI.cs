@@ -18,5 +18,6 @@ public class SpringPanel : MonoBehaviour {
 }
 
 public class UIPlaySound : MonoBehaviour {
-	public void Play() { }
+	public int plays;
+	public void Play() { plays++; }
 }

@@ -39,7 +39,7 @@ namespace UnityEngine {
 			lock (log) { log.Clear(); exceptions.Clear(); }
 			touches.Clear();
 			PlayerPrefs.DeleteAll();
-			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
+			Time.time = 0; Time.deltaTime = Time.unscaledDeltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
 			loadedLevelName = ""; pendingLevel = null; building = 0;
 			mouseHeld = wasHeld = mouseDown = mouseUp = false;
 			internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -64,6 +64,7 @@ namespace UnityEngine {
 			mouseDown = mouseHeld && !wasHeld;
 			mouseUp = !mouseHeld && wasHeld;
 			Time.frameCount++;
+			Time.unscaledDeltaTime = dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour b in Behaviours()) if (!b.started && b.awoken && Runs(b)) { b.started = true; Send(b, "Start", null); }

@@ -100,6 +100,7 @@ namespace UnityEngine {
 	public static class Time {
 		public static float time;
 		public static float deltaTime;
+		public static float unscaledDeltaTime;
 		public static float timeScale = 1;
 		public static int frameCount;
 		public static float fixedDeltaTime = 0.02f;

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -17,7 +18,14 @@ public class ResultTests {
 		Assert.True(level.isWin);
 		Assert.Equal(3, level.bellNumber);
 		Assert.True(score.bell03.activeSelf && score.clearText_Excellent.activeSelf);
-		Assert.Equal(3, score.Win_Panel.GetComponent<PlayBellAnimation>().max);
+		PlayBellAnimation bells = score.Win_Panel.GetComponent<PlayBellAnimation>();
+		Assert.Equal(3, bells.max);
+		// The Win panel stops the game's time (timeScale 0): the bells still play in within 2 s.
+		Play.Frames(58);
+		foreach (GameObject bell in bells.bell) {
+			Assert.True(bell.transform.localScale == new Vector3(1, 1, 1));
+			Assert.Equal(1, bell.GetComponent<UIPlaySound>().plays);
+		}
 		Assert.Equal(new[] { 3, 0, 0 }, PlayerPrefsX.GetIntArray("Stage_1_Star"));
 		Assert.Equal(new[] { 1, 0, 0 }, PlayerPrefsX.GetIntArray("Stage_1_Clear"));
 		Assert.Equal(360, PlayerPrefs.GetInt("score1-1"));
@@ -70,6 +78,75 @@ public class ResultTests {
 		Assert.NotNull(GameObject.Find("EventControoler"));
 	}
 
+	[Fact]
+	public void NextOpensTheNextLevelOrTheNextIslandAndBackOpensNoPanel() {
+		Game.Level(1, 1);
+		Play.PlayOut();
+		Play.Tap(GameObject.Find("Next_Button"));
+		Play.Until(() => Application.loadedLevelName == "Stage" && GameObject.Find("Play_Button") != null, "the map with 1-2's Play panel");
+		Assert.NotNull(GameObject.FindGameObjectWithTag("LevelNGUI"));
+		Play.Tap(GameObject.Find("Play_Button"));
+		Play.Until(() => Application.loadedLevelName == "Game" && Play.Level.gameStatus == 5, "play");
+		Assert.Equal("1-2", LevelSelcet.pressNow_LevelName);
+		Assert.True(Play.Level.timeLimited);
+
+		while (!Play.Ended) Host.Frame(0.5f);
+		Play.Tap(GameObject.Find("Back_Button"));
+		Play.Until(() => Application.loadedLevelName == "Stage" && GameObject.Find("stage01") != null, "the stage map");
+		Play.Frames(2);
+		Assert.Null(GameObject.FindGameObjectWithTag("LevelNGUI"));
+		Assert.Null(GameObject.Find("Play_Button"));
+
+		// From a stage's last level, Next goes to the next stage's island.
+		Game.Level(1, 3);
+		foreach (int x in new[] { -2, 2, 0 }) Play.Shoot(new Vector3(x, 2, 0));
+		Play.Until(() => Play.Ended, "the result");
+		Play.Tap(GameObject.Find("Next_Button"));
+		Play.Until(() => Application.loadedLevelName == "Stage" && GameObject.Find("stage02") != null, "the stage map");
+		Play.Frames(2);
+		Assert.Equal(2, GameObject.FindGameObjectWithTag("Island").GetComponent<Test>().stageNow);
+		Assert.Equal("2-1", LevelSelcet.pressNow_LevelName);
+		Assert.Null(GameObject.FindGameObjectWithTag("LevelNGUI"));
+		Play.Tap(GameObject.Find("stage02"));
+		Assert.NotNull(GameObject.FindGameObjectWithTag("LevelNGUI"));
+	}
+
+	// 2-1 needs items 0 and 1 (Lock.csv): on a new device its Play panel shows the lock, and only the items open it.
+	[Fact]
+	public void ALevelThatNeedsItemsIsLockedUntilTheLockButtonTurnsThemIn() {
+		Game.Map(2, 1);
+		Play.Pick(2, 1);
+		SaveMyData saved = GameObject.Find("EventControoler").GetComponent<SaveMyData>();
+		GameObject lockBG = GameObject.FindGameObjectWithTag("LockBG");
+		Assert.True(lockBG.GetComponent<UISprite>().enabled);
+		for (int i = 1; i <= 2; i++) {
+			Assert.Equal("item00" + i, NeedIcon(i, "Sprite").spriteName);
+			Assert.True(NeedIcon(i, "cover").enabled);
+		}
+		Play.Tap(GameObject.Find("Play_Button"));
+		Play.Tap(GameObject.Find("Lock Button"));
+		Play.Frames(2);
+		Assert.Equal("Stage", Application.loadedLevelName);
+		Assert.Equal(0, Host.SceneObjects.Count(go => go.name == "Sound(Clone)"));
+		Assert.Equal(new[] { 1, 0 }, saved.GetStage_Lock(2));
+
+		saved.arr_Treasure[0] = saved.arr_Treasure[1] = 1;
+		Play.Tap(GameObject.Find("Lock Button"));
+		Play.Tap(GameObject.Find("Lock Button"));
+		Assert.Equal(1, Host.SceneObjects.Count(go => go.name == "Sound(Clone)"));
+		Assert.Equal(new[] { 0, 0 }, PlayerPrefsX.GetIntArray("Stage_2_Lock"));
+		Assert.False(lockBG.GetComponent<UISprite>().enabled);
+		Play.Tap(GameObject.Find("Play_Button"));
+		Play.Until(() => Application.loadedLevelName == "Game" && Play.Level.gameStatus == 5, "2-1");
+
+		GameObject.Find("EventControoler").GetComponent<LevelSelcet>().clearAll();
+		Assert.Equal(new[] { 1, 0 }, saved.GetStage_Lock(2));
+	}
+
+	static UISprite NeedIcon(int index, string part) {
+		return GameObject.Find("Need Icon" + index).GetComponentsInChildren<UISprite>().First(sprite => sprite.name == part);
+	}
+
 	// Each goal kind, as MyScore words it, is missed one short of its number and met at it; a "不可" goal the other way round.
 	[Fact]
 	public void EachGoalKindIsMetAtItsNumberAndANotGoalIsBrokenByIt() {
@@ -79,7 +156,7 @@ public class ResultTests {
 		for (int i = 0; i < 22; i++) score.listLimit1[i] = score.listLimit2[i] = -1;
 		object[][] goals = {
 			new object[] { "擊破土塊", "Soil_Number", 0 }, new object[] { "擊破石塊", "Rock_Number", 1 },
-			new object[] { "擊破紅塊", "Red_Number", 2 }, new object[] { "擊破黑塊(黑曜石)", "Valcon_Number", 3 },
+			new object[] { "擊破紅塊", "Red_Number", 2 }, new object[] { "擊破黑塊(黑曜石)", "Black_Number", 3 },
 			new object[] { "收集寶石(不論顏色)", "GoldGem_Number", 5 }, new object[] { "收集藍寶石", "BlueGem_Number", 6 },
 			new object[] { "收集綠寶石", "GreenGem_Number", 7 }, new object[] { "收集紅寶石", "RedGem_Number", 8 },
 			new object[] { "收集白寶石", "SilverGem_Number", 9 }, new object[] { "收集黃寶石", "GoldGem_Number", 10 },

@@ -56,6 +56,12 @@ public class Test : MonoBehaviour {
         {
             LevelScript.ProducePlayPanel();
         }
+        if (LevelSelcet.isMoveNext)
+        {
+            if (!GetComponent<SpringPanel>()) gameObject.AddComponent<SpringPanel>();
+            GetComponent<SpringPanel>().target = new Vector3(islandWidth / 2 - islandWidth * LevelSelcet.stageInt, 0, 0);
+        }
+        LevelSelcet.openLevelPanel = LevelSelcet.openPlayPanel = LevelSelcet.isMoveNext = false;
     
     }
 

@@ -28,7 +28,7 @@ public class PlayBellAnimation : MonoBehaviour {
 		
 		if(scaleState == 0){
 			
-			bell[index].transform.localScale -= new Vector3(1,1,1) * Time.deltaTime *15;
+			bell[index].transform.localScale -= new Vector3(1,1,1) * Time.unscaledDeltaTime *15;
 			
 			if(bell[index].transform.localScale.x <= 1 ){
 				bell[index].transform.localScale = new Vector3(1,1,1);
@@ -66,7 +66,7 @@ public class PlayBellAnimation : MonoBehaviour {
 
 		}
 	
-		delayTime -= Time.deltaTime;
+		delayTime -= Time.unscaledDeltaTime;
 	}
 	
 	

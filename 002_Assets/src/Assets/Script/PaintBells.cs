@@ -27,7 +27,7 @@ public class PaintBells : MonoBehaviour {
 		
 		//寶箱解鎖區
 		obLock = GameObject.FindGameObjectWithTag("LockBG");
-		if(Application.loadedLevelName == "Stage2" && !setLock && obLock){
+		if(Application.loadedLevelName == "Stage" && !setLock && obLock){
 			ShowLockBG(obLock);
 			LevelSelcet.forRepaintLevel = false;
 		}

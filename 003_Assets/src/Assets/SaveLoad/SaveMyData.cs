@@ -298,6 +298,8 @@ public class SaveMyData : MonoBehaviour {
 		if (temp.Length == 0)
 		{
 			temp = new int[CSVscript.GetLevelNumberOfThisStage(stage)];
+			for (int i = 0; i < temp.Length; ++i)
+				if (CSVscript.GetLockItemsNeed(stage + "-" + (i + 1)).Count > 0) temp[i] = 1;
 		}
 		else
 		{

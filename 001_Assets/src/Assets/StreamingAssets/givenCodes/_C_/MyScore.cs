@@ -830,7 +830,7 @@ public class MyScore : MonoBehaviour
 		Brick1_Nnumber = levelScript.Soil_Number;
 		Brick2_Nnumber = levelScript.Rock_Number;
 		Brick3_Nnumber = levelScript.Red_Number;
-		Brick4_Nnumber = levelScript.Valcon_Number;
+		Brick4_Nnumber = levelScript.Black_Number;
 		blueGem_Number = levelScript.BlueGem_Number;
 		greenGem_Number = levelScript.GreenGem_Number;
 		redGem_Number = levelScript.RedGem_Number;
