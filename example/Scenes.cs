@@ -282,8 +282,10 @@ public class Button : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("Island").GetComponent<Test>().SetLevelName(gameObject);
 			levels.ProducePlayPanel();
 		}
-		GameObject fake = GameObject.Find("Play_Button_Fake");
-		if (press == "LoadingGame" && !(fake != null && fake.GetComponent<UISprite>().enabled)) levels.LoadingGame();
+		if (press == "LoadingGame") {
+			GameObject fake = GameObject.Find("Play_Button_Fake");
+			if (fake == null || !fake.GetComponent<UISprite>().enabled) levels.LoadingGame();
+		}
 		if (press == "GotoScene_Satge") levels.GotoScene_Satge();
 		if (press == "PlayNextLevel") levels.PlayNextLevel();
 		if (press == "Unlock") levels.GetComponent<PaintBells>().Unlock(transform.parent.gameObject);
