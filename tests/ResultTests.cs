@@ -147,6 +147,27 @@ public class ResultTests {
 		return GameObject.Find("Need Icon" + index).GetComponentsInChildren<UISprite>().First(sprite => sprite.name == part);
 	}
 
+	// The dragon can't break a Black brick; a range can, and the black-block goal counts it.
+	[Fact]
+	public void ARangeBreaksTheBlackBrickTheDragonCantAndTheBlackGoalCountsIt() {
+		MyStage level = Game.Level(1, 3);
+		MyScore score = Play.Score;
+		score.SetCondition("擊破黑塊(黑曜石)", "1", string.Empty, string.Empty);
+		GameObject black = Game.Brick("0,6");
+		Game.Hit(black);
+		Assert.True(black);
+		Assert.False(score.listCondition1[3]);
+
+		GameObject laser = Scenes.Make("Laser", "Laser");
+		laser.AddComponent<BoxCollider2D>().isTrigger = true;
+		Host.Contact(laser, black);
+		Play.Frames(2);
+		Assert.False(black);
+		Assert.Equal(1, level.Black_Number);
+		Assert.Equal(0, level.Valcon_Number);
+		Assert.True(score.listCondition1[3]);
+	}
+
 	// Each goal kind, as MyScore words it, is missed one short of its number and met at it; a "不可" goal the other way round.
 	[Fact]
 	public void EachGoalKindIsMetAtItsNumberAndANotGoalIsBrokenByIt() {
