@@ -43,7 +43,7 @@ public class OnlineTests {
 		Parse.Login(account, "wrong");
 		Play.Wait(() => Parse.isLogin, "the login");
 		Assert.Equal(account, ParseUser.CurrentUser.Username);
-		Assert.Contains("Not Logined", Host.log);
+		lock (Host.log) Assert.Contains("Not Logined", Host.log);
 	}
 
 	[Fact]
@@ -116,8 +116,10 @@ public class OnlineTests {
 	public void MallMoneyGoesUpForAKnownProductAndDownOnSpendingAndTheMallListsItsEnabledProducts() {
 		Game.Map();
 		string me = PlayerPrefs.GetString("account");
-		MyParse.AddMallMoney("com.melbero.tgh.money30_5");
 		MyParse.AddMallMoney("an.unknown.product");
+		// Each add saves the money it read: the next waits until this one's save is queued.
+		Play.Wait(() => { lock (Host.log) return Host.log.Contains("Add 0 money"); }, "the unknown product's save");
+		MyParse.AddMallMoney("com.melbero.tgh.money30_5");
 		Play.Wait(() => Rows("PurchaseInfo", "username", me).Count == 2, "the purchase log");
 		Play.Wait(() => Rows("_User", "username", me)[0].Get<int>("mallMoney") == 5, "the money");
 		MyParse.QueryCount = 1;
