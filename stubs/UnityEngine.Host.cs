@@ -1,6 +1,6 @@
 // Stand-in for the Unity player loop: the host (a test or the example program) drives it.
 // It loads scenes from builders the host registers, hands out the prefabs the host registers,
-// runs frames (Awake, Start, Update, coroutines, OnGUI, delayed Destroy) and delivers what
+// runs frames (Awake, Start, Update, coroutines, OnGUI in a Layout then a Repaint pass, delayed Destroy) and delivers what
 // Unity's physics and input would: collisions, triggers, OnMouseDown and NGUI's OnClick.
 using System;
 using System.Collections;
@@ -71,7 +71,11 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in Behaviours()) if (b.started && Runs(b)) Send(b, "Update", null);
 			foreach (Coroutine c in coroutines.ToArray()) if (Ready(c)) Step(c);
 			coroutines.RemoveAll(c => c.done);
-			foreach (MonoBehaviour b in Behaviours()) if (b.started && Runs(b)) Send(b, "OnGUI", null);
+			foreach (EventType type in new[] { EventType.Layout, EventType.Repaint }) {
+				Event.current = new Event { type = type };
+				foreach (MonoBehaviour b in Behaviours()) if (b.started && Runs(b)) Send(b, "OnGUI", null);
+			}
+			Event.current = null;
 			foreach (KeyValuePair<Object, float> d in destroys.ToArray()) if (d.Value <= Time.time + 1e-4f) { destroys.Remove(d); DestroyNow(d.Key); }
 			wasHeld = mouseHeld;
 			mouseDown = mouseUp = false;

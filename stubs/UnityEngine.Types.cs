@@ -106,6 +106,14 @@ namespace UnityEngine {
 		public static float fixedDeltaTime = 0.02f;
 	}
 
+	public enum EventType { Repaint = 7, Layout = 8 }
+
+	// The GUI event being handled: set by the host around each OnGUI pass.
+	public class Event {
+		public static Event current;
+		public EventType type;
+	}
+
 	public static class Screen {
 		public static int width = 640;
 		public static int height = 960;

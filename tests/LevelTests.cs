@@ -114,6 +114,36 @@ public class LevelTests {
 		Assert.Equal(new[] { 1, 0, 0 }, PlayerPrefsX.GetIntArray("Treasure"));
 	}
 
+	// Both of stage 1's treasures found before: the chest gives a life, and no item.
+	[Fact]
+	public void AChestWhoseTreasuresAreAllFoundGivesALifeAndNoItem() {
+		Game.Map(1, 3);
+		SaveMyData saved = GameObject.FindGameObjectWithTag("EventControoler").GetComponent<SaveMyData>();
+		saved.arr_Treasure[0] = saved.arr_Treasure[1] = 1;
+		Play.ChooseLevel(1, 3);
+		MyStage level = Play.Level;
+
+		foreach (int x in new[] { -2, 2, 0 }) Play.Shoot(new Vector3(x, 2, 0));
+		Play.Until(() => Play.Ended, "the result");
+
+		Assert.Empty(level.gainItem);
+		Assert.Empty(level.listMyItem);
+		Assert.Equal(1, level.Love_Number);
+	}
+
+	// Unity calls OnGUI for each GUI event (a Layout and a Repaint a frame at least): the fade steps once a frame.
+	[Fact]
+	public void AFadeOutFadesAtItsSpeedWhateverTheGUIEvents() {
+		Game.Map();
+		GameObject go = Scenes.Make("Fade");
+		go.AddComponent<SpriteRenderer>();
+		fadeout fade = go.AddComponent<fadeout>();
+
+		Play.Frames(15);
+		Assert.Equal(0.75f, fade.alpha, 3);
+		Assert.Equal(0.75f, go.renderer.material.color.a, 3);
+	}
+
 	[Fact]
 	public void AGemBrickCracksAsItsBaseThenBreaksWithBothScoresTheGemAndTheTwoCounters() {
 		MyStage level = Game.Level(1, 2);

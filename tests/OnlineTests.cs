@@ -40,10 +40,19 @@ public class OnlineTests {
 		Assert.Equal(account, ParseUser.CurrentUser.Username);
 		Assert.Single(Rows("Bell", "username", account));
 
+		Assert.True(ParseUser.LogInAsync(account, account).ContinueWith(t => t.IsFaulted).Result);
+		int failed;
+		lock (Host.log) failed = Host.log.Count(line => line == "Not Logined");
 		Parse.Login(account, "wrong");
 		Play.Wait(() => Parse.isLogin, "the login");
 		Assert.Equal(account, ParseUser.CurrentUser.Username);
 		lock (Host.log) Assert.Contains("Not Logined", Host.log);
+
+		// A saved account that the server refuses is tried once, not again and again.
+		PlayerPrefs.SetString("account", "0000000");
+		Parse.Login("0000000", PlayerPrefs.GetString("password"));
+		System.Threading.Thread.Sleep(200);
+		lock (Host.log) Assert.Equal(failed + 2, Host.log.Count(line => line == "Not Logined"));
 	}
 
 	[Fact]
@@ -107,6 +116,16 @@ public class OnlineTests {
 		Assert.Empty(Rows("FriendList", "A", friend));
 		Assert.Single(Rows("FriendList", "A", stranger));
 
+		// The first and the last of the scores are equal: the player's own is shown alone, name and score.
+		PlayerPrefs.SetInt("score1-2", 200);
+		Save("StageScore", "username", second, "stage", "1-2", "score", 200);
+		Parse.InsertOrUpdateStageScore("1-2", 200);
+		Play.Wait(() => Rows("StageScore", "username", me).Count == 2, "the second score");
+		Parse.GetStageScore("1-2");
+		Play.Wait(() => Parse.isGetScore, "the equal scores");
+		Assert.Equal(new object[] { me }, Parse.scoreName.ToArray());
+		Assert.Equal(new object[] { 200 }, Parse.stageScore.ToArray());
+
 		Parse.Login(second, "secret");
 		Play.Wait(() => Parse.isLogin && Parse.isGetFriendList && Parse.friend.Count > 0, "the friend's login");
 		Assert.Equal(new object[] { me }, Parse.friend.ToArray());
@@ -122,12 +141,12 @@ public class OnlineTests {
 		MyParse.AddMallMoney("com.melbero.tgh.money30_5");
 		Play.Wait(() => Rows("PurchaseInfo", "username", me).Count == 2, "the purchase log");
 		Play.Wait(() => Rows("_User", "username", me)[0].Get<int>("mallMoney") == 5, "the money");
-		MyParse.QueryCount = 1;
-		MyParse.QueryMallMoney();
+		// The money is asked for once its save is done: the new money is shown.
 		Play.Wait(() => MyParse.isGetMallMoney && MyParse.mallMoney == 5, "the money shown");
 
 		MyParse.MinusMallMoney(3);
 		Play.Wait(() => Rows("_User", "username", me)[0].Get<int>("mallMoney") == 2, "the spending");
+		Play.Wait(() => MyParse.isGetMallMoney && MyParse.mallMoney == 2, "the money shown after spending");
 
 		string product = "product" + System.Guid.NewGuid().ToString("N");
 		Save("MallList", "ProductID", product + "b", "MallMoney", 30, "Index", 900002, "Tag", 1, "Enable", true);

@@ -139,8 +139,10 @@ public class ResultTests {
 		Play.Tap(GameObject.Find("Play_Button"));
 		Play.Until(() => Application.loadedLevelName == "Game" && Play.Level.gameStatus == 5, "2-1");
 
+		saved.arr_Stage3_Clear = saved.arr_Stage3_Star = new[] { 1 };
 		GameObject.Find("EventControoler").GetComponent<LevelSelcet>().clearAll();
 		Assert.Equal(new[] { 1, 0 }, saved.GetStage_Lock(2));
+		Assert.Empty(saved.arr_Stage3_Clear.Concat(saved.arr_Stage3_Star));
 	}
 
 	static UISprite NeedIcon(int index, string part) {

@@ -44,7 +44,7 @@ public class MyParse : MonoBehaviour {
 			if(ParseUser.CurrentUser != null)
 				isLogin = true;
 			else
-				Login(PlayerPrefs.GetString("account"),PlayerPrefs.GetString("account"));
+				Login(PlayerPrefs.GetString("account"),PlayerPrefs.GetString("password",PlayerPrefs.GetString("account")));
 			//-------------------------------
 			isGetFriendList = true;
 			isGetFriendCheck = true;
@@ -56,16 +56,23 @@ public class MyParse : MonoBehaviour {
 			var query = ParseUser.Query;
 			query.CountAsync().ContinueWith(t =>
 			{
+				if (t.IsFaulted || t.IsCanceled) 
+				{
+					Debug.Log("Not Created");
+					return;
+				}
             var count = t.Result;
 			string username = string.Format("{0:0000000}",(count+103010031));
 			
 			PlayerPrefs.SetString("account",username);
 			PlayerPrefs.SetString("nickName",username);
+			string password = Guid.NewGuid().ToString("N");
+			PlayerPrefs.SetString("password",password);
 
 				var user = new ParseUser()
 				{
 					Username = username,
-					Password = username
+					Password = password
 				};
 				user["nickname"] = username;
 				user["mallMoney"] = 0;
@@ -79,7 +86,7 @@ public class MyParse : MonoBehaviour {
 			    
 			    userBell.SaveAsync();
 			//---------------------------------------------------
-				Login(username,username);
+				Login(username,password);
 			});
 			
 		}
@@ -93,7 +100,9 @@ public class MyParse : MonoBehaviour {
 				if (t.IsFaulted || t.IsCanceled) 
 				{
 					Debug.Log("Not Logined");
-					Login(PlayerPrefs.GetString("account"),PlayerPrefs.GetString("account"));
+					string account = PlayerPrefs.GetString("account"), saved = PlayerPrefs.GetString("password",account);
+					if(username != account || password != saved)
+						Login(account,saved);
 					return;
 				}
 				else 
@@ -321,6 +330,7 @@ public class MyParse : MonoBehaviour {
 				if(scoreName.Count > 1 && stageScore[0].ToString() == stageScore[scoreName.Count-1].ToString())
 				{
 					scoreName.Clear();
+					stageScore.Clear();
 					scoreName.Add(WWW.UnEscapeURL(PlayerPrefs.GetString("nickName")).ToString());
 					stageScore.Add(PlayerPrefs.GetInt("score"+stage));
 					Debug.Log(WWW.UnEscapeURL(PlayerPrefs.GetString("nickName"))+" "+PlayerPrefs.GetInt("score"+stage));
@@ -342,7 +352,7 @@ public class MyParse : MonoBehaviour {
 			{
 				foreach (var result in t.Result) 
 				{
-					result.DeleteAsync();	
+					result.DeleteAsync().Wait();	
 				}
 				GetFriendList();
 				Debug.Log("Delete friend:"+ID);
@@ -410,9 +420,9 @@ public class MyParse : MonoBehaviour {
 						
 						tmp.SaveAsync().ContinueWith(tt => {
 							tmp["mallMoney"] = tmp.Get<int>("mallMoney") + money;
-							tmp.SaveAsync();
+							tmp.SaveAsync().Wait();
 							Debug.Log("Add "+money+" money");
-						});
+						}).Wait();
 					}
 					QueryCount=2;
 					QueryMallMoney();
@@ -430,9 +440,9 @@ public class MyParse : MonoBehaviour {
 						
 						tmp.SaveAsync().ContinueWith(tt => {
 							tmp["mallMoney"] = tmp.Get<int>("mallMoney") - money;
-							tmp.SaveAsync();
+							tmp.SaveAsync().Wait();
 							Debug.Log("Minus "+money+" money");
-						});
+						}).Wait();
 					}
 					QueryCount=2;
 					QueryMallMoney();

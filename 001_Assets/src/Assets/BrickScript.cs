@@ -608,9 +608,12 @@ public partial class BrickScript : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_Treasure, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
                 ((Component)Owner).collider2D.isTrigger = true;
                 ItemIndex = Owner.eventScript.GetReward(Owner.levelScript.stage);
-                Owner.ProduceItem(ItemIndex);
-                ItemName = RuntimeServices.op_Addition("item0", string.Format("{0:00}", (object)ItemIndex));
-                Owner.levelScript.gainItem.Add((object)ItemName);
+                if (ItemIndex != -1)
+                {
+                    Owner.ProduceItem(ItemIndex);
+                    ItemName = RuntimeServices.op_Addition("item0", string.Format("{0:00}", (object)ItemIndex));
+                    Owner.levelScript.gainItem.Add((object)ItemName);
+                }
                 if (ItemIndex == -1)
                 {
                     if (Owner.levelScript.lifeLimited)

@@ -509,7 +509,7 @@ public class PlayerSC : MonoBehaviour {
 			}
 			foreach ( GameObject copy in tempCopy ) {
 				Vector2 tempD = copy.transform.rigidbody2D.velocity;
-				float tempNumD = temp.magnitude;
+				float tempNumD = tempD.magnitude;
 				if ( tempNumD < speedLimit2 ) {
 					tempD *= speedScale;
 				}else if ( tempNumD > speedLimit2 ) {
@@ -526,7 +526,7 @@ public class PlayerSC : MonoBehaviour {
 			}
 			foreach ( GameObject copy in tempCopy ) {
 				Vector2 tempD = copy.transform.rigidbody2D.velocity;
-				float tempNumD = temp.magnitude;
+				float tempNumD = tempD.magnitude;
 				if ( tempNumD < speedLimit3 ) {
 					tempD *= speedScale;
 				}else if ( tempNumD > speedLimit3 ) {

@@ -9,6 +9,8 @@ public class fadeout : MonoBehaviour
 
     public virtual void OnGUI()
     {
+        if (Event.current.type != EventType.Repaint)
+            return;
         alpha += fadeDir * fadeSpeed * Time.deltaTime;
         alpha = Mathf.Clamp01(alpha);
 

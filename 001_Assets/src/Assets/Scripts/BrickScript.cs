@@ -154,10 +154,12 @@ public partial class BrickScript : MonoBehaviour {
 						this.gameObject.collider2D.isTrigger = true;
 						
 						int itemNumber = eventScript.GetReward(levelScript.stage);
-						ProduceItem(itemNumber);
-						string itemString = "item0" + string.Format("{0:00}", itemNumber); 
-						
-						levelScript.gainItem.Add(itemString);
+						if ( itemNumber != -1 ) { // -1 是愛心或沙漏, 不是寶物
+							ProduceItem(itemNumber);
+							string itemString = "item0" + string.Format("{0:00}", itemNumber); 
+							
+							levelScript.gainItem.Add(itemString);
+						}
 						if ( itemNumber == -1 ) {
 							if ( levelScript.lifeLimited ) {
 								if(levelScript.gameStatus == 5) levelScript.Love_Number += 1;

@@ -107,7 +107,7 @@ public class PaintBells : MonoBehaviour {
 				numHave ++;
 			}
 		}		
-		if(needNum.Count > 0 && arrLock[0] == 1){
+		if(needNum.Count > 0 && arrLock[LevelSelcet.levelInt-1] == 1){
 		
 			if(numHave == needNum.Count){	
 				obLock.GetComponent<UISprite>().enabled = true;

@@ -463,6 +463,9 @@ public class SaveMyData : MonoBehaviour {
 	{
          PlayerPrefs.DeleteAll();
          Debug.Log(PlayerPrefs.GetInt("openBomb"));
+
+		//记录已清除，所有关卡数组重新读取（第三关以后也归零）
+		Init();
         
 		for (int i = 0; i < arr_Stage1_Clear.Length; ++i)
 		{
