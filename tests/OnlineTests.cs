@@ -40,7 +40,9 @@ public class OnlineTests {
 		Assert.Equal(account, ParseUser.CurrentUser.Username);
 		Assert.Single(Rows("Bell", "username", account));
 
-		Assert.True(ParseUser.LogInAsync(account, account).ContinueWith(t => t.IsFaulted).Result);
+		System.Threading.Tasks.Task byName = ParseUser.LogInAsync(account, account);
+		Play.Wait(() => byName.IsCompleted, "the login by the account's name");
+		Assert.True(byName.IsFaulted);
 		int failed;
 		lock (Host.log) failed = Host.log.Count(line => line == "Not Logined");
 		Parse.Login(account, "wrong");
