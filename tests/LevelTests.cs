@@ -138,10 +138,14 @@ public class LevelTests {
 		GameObject go = Scenes.Make("Fade");
 		go.AddComponent<SpriteRenderer>();
 		fadeout fade = go.AddComponent<fadeout>();
+		GameObject other = Scenes.Make("Fade");
+		other.AddComponent<SpriteRenderer>();
+		other.AddComponent<FadeOut>();
 
 		Play.Frames(15);
 		Assert.Equal(0.75f, fade.alpha, 3);
 		Assert.Equal(0.75f, go.renderer.material.color.a, 3);
+		Assert.Equal(0.75f, other.renderer.material.color.a, 3);
 	}
 
 	[Fact]

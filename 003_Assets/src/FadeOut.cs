@@ -18,6 +18,8 @@ public class FadeOut : MonoBehaviour {
 
     void OnGUI()
     {
+        if (Event.current.type != EventType.Repaint)
+            return;
         alpha += fadeDir * fadeSpeed * Time.deltaTime;
         alpha = Mathf.Clamp01(alpha);
         renderer.material.color = new Color(1f, 1f, 1f, alpha);
