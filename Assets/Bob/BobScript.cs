@@ -11,7 +11,7 @@ public class BobScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.anim = (Animator)((Component)this).gameObject.GetComponent(typeof(Animator));
+		this.anim = (Animator)this.gameObject.GetComponent(typeof(Animator));
 	}
 
 	public virtual void Update()
@@ -25,7 +25,7 @@ public class BobScript : MonoBehaviour
 
 		if (st == 1 || st == 2)
 		{
-			((Component)this).collider2D.isTrigger = true;
+			this.collider2D.isTrigger = true;
 		}
 	}
 
@@ -36,7 +36,7 @@ public class BobScript : MonoBehaviour
 		if (this.health == 0)
 		{
 			((MyScore)GameObject.FindGameObjectWithTag("LevelManager").GetComponent(typeof(MyScore))).Bob21_Nnumber += 1;
-			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
 

@@ -11,7 +11,7 @@ public class Dragon : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.anim = (Animator)((Component)this).gameObject.GetComponent(typeof(Animator));
+		this.anim = (Animator)this.gameObject.GetComponent(typeof(Animator));
 	}
 
 	public virtual void Update()

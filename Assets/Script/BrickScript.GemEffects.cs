@@ -1,5 +1,3 @@
-using System;
-
 using UnityEngine;
 
 public partial class BrickScript : MonoBehaviour {
@@ -23,12 +21,12 @@ public partial class BrickScript : MonoBehaviour {
 			Debug.Log("get Red_Silver");
 			this.score.AddScore(3);
 			this.score.AddScore(12);
-			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.GetComponent<Collider2D>().isTrigger = true;
 			this.ProduceGemAndLove("Silver");
 			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.silverGem, this.gameObject.transform.position, Quaternion.identity);
-			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+			if (this.levelScript.gameStatus == 5 || this.levelScript.gameStatus == 2) {
 				this.levelScript.Red_Number = (this.levelScript.Red_Number + 1);
 				this.levelScript.SilverGem_Number = (this.levelScript.SilverGem_Number + 1);
 			}
@@ -55,12 +53,12 @@ public partial class BrickScript : MonoBehaviour {
 			Debug.Log("get Red_Gold");
 			this.score.AddScore(3);
 			this.score.AddScore(13);
-			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.GetComponent<Collider2D>().isTrigger = true;
 			this.ProduceGemAndLove("Gold");
 			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.goldGem, this.gameObject.transform.position, Quaternion.identity);
-			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+			if (this.levelScript.gameStatus == 5 || this.levelScript.gameStatus == 2) {
 				this.levelScript.Red_Number = (this.levelScript.Red_Number + 1);
 				this.levelScript.GoldGem_Number = (this.levelScript.GoldGem_Number + 1);
 			}
@@ -91,12 +89,12 @@ public partial class BrickScript : MonoBehaviour {
 			Debug.Log("get Valcon_Blue");
 			this.score.AddScore(4);
 			this.score.AddScore(10);
-			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.GetComponent<Collider2D>().isTrigger = true;
 			this.ProduceGemAndLove("Blue");
 			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.blueGem, this.gameObject.transform.position, Quaternion.identity);
-			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+			if (this.levelScript.gameStatus == 5 || this.levelScript.gameStatus == 2) {
 				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
 				this.levelScript.BlueGem_Number = (this.levelScript.BlueGem_Number + 1);
 			}
@@ -127,12 +125,12 @@ public partial class BrickScript : MonoBehaviour {
 			Debug.Log("get Valcon_Green");
 			this.score.AddScore(4);
 			this.score.AddScore(11);
-			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.GetComponent<Collider2D>().isTrigger = true;
 			this.ProduceGemAndLove("Green");
 			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.greenGem, this.gameObject.transform.position, Quaternion.identity);
-			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+			if (this.levelScript.gameStatus == 5 || this.levelScript.gameStatus == 2) {
 				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
 				this.levelScript.GreenGem_Number = (this.levelScript.GreenGem_Number + 1);
 			}
@@ -163,12 +161,12 @@ public partial class BrickScript : MonoBehaviour {
 			Debug.Log("get Valcon_Red");
 			this.score.AddScore(4);
 			this.score.AddScore(9);
-			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.GetComponent<Collider2D>().isTrigger = true;
 			this.ProduceGemAndLove("Red");
 			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.redGem, this.gameObject.transform.position, Quaternion.identity);
-			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+			if (this.levelScript.gameStatus == 5 || this.levelScript.gameStatus == 2) {
 				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
 				this.levelScript.RedGem_Number = (this.levelScript.RedGem_Number + 1);
 			}
@@ -199,12 +197,12 @@ public partial class BrickScript : MonoBehaviour {
 			Debug.Log("get Valcon_Silver");
 			this.score.AddScore(4);
 			this.score.AddScore(12);
-			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.GetComponent<Collider2D>().isTrigger = true;
 			this.ProduceGemAndLove("Silver");
 			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.silverGem, this.gameObject.transform.position, Quaternion.identity);
-			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+			if (this.levelScript.gameStatus == 5 || this.levelScript.gameStatus == 2) {
 				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
 				this.levelScript.SilverGem_Number = (this.levelScript.SilverGem_Number + 1);
 			}
@@ -235,12 +233,12 @@ public partial class BrickScript : MonoBehaviour {
 			Debug.Log("get Valcon_Gold");
 			this.score.AddScore(4);
 			this.score.AddScore(13);
-			this.GetComponent<Collider2D>().GetComponent<Collider2D>().isTrigger = true;
+			this.GetComponent<Collider2D>().isTrigger = true;
 			this.ProduceGemAndLove("Gold");
 			Instantiate(this.smoke1, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.sound_BrickBreak, this.gameObject.transform.position, Quaternion.identity);
 			Instantiate(this.goldGem, this.gameObject.transform.position, Quaternion.identity);
-			if ((Convert.ToInt32((this.levelScript.gameStatus == 5)) != 0 || Convert.ToInt32((this.levelScript.gameStatus == 2)) != 0)) {
+			if (this.levelScript.gameStatus == 5 || this.levelScript.gameStatus == 2) {
 				this.levelScript.Valcon_Number = (this.levelScript.Valcon_Number + 1);
 				this.levelScript.GoldGem_Number = (this.levelScript.GoldGem_Number + 1);
 			}

@@ -11,8 +11,7 @@ public partial class BrickScript : MonoBehaviour
     {
         GameObject[] objs = GameObject.FindGameObjectsWithTag("Copy");
         int i = 0;
-        GameObject[] copies = objs;
-        for (int count = copies.Length; i < count; i++) UnityEngine.Object.Destroy((UnityEngine.Object)copies[i]);
+        for (int count = objs.Length; i < count; i++) UnityEngine.Object.Destroy(objs[i]);
     }
 
     public virtual void Main()
@@ -63,12 +62,12 @@ public partial class BrickScript : MonoBehaviour
                         return Finish();
 
                     case 3:
-                        UnityEngine.Object.Destroy((UnityEngine.Object)LoveInstance);
+                        UnityEngine.Object.Destroy(LoveInstance);
                         Owner.playerScript.life = Owner.playerScript.life + 3;
                         return CountTreasure();
 
                     case 4:
-                        UnityEngine.Object.Destroy((UnityEngine.Object)HourglassInstance);
+                        UnityEngine.Object.Destroy(HourglassInstance);
                         Owner.playerScript.Timer = Owner.playerScript.Timer + 10;
                         return CountTreasure();
 
@@ -94,16 +93,16 @@ public partial class BrickScript : MonoBehaviour
                     return Finish();
                 }
 
-                if (Collision.gameObject.name == "dragon" || Collision.gameObject.name == "dragon(Clone)") if (!Owner.crackEffect && ((Component)Owner).gameObject.name != "Treasure(Clone)" && ((Component)Owner).gameObject.name != "ToxicBall(Clone)" && ((Component)Owner).gameObject.name != "ThunderBall(Clone)" && ((Component)Owner).gameObject.name != "Star3(Clone)" && ((Component)Owner).gameObject.name != "Star2(Clone)" && ((Component)Owner).gameObject.name != "Star1(Clone)" && ((Component)Owner).gameObject.name != "Love(Clone)" && ((Component)Owner).gameObject.name != "Ice(Clone)" && ((Component)Owner).gameObject.name != "Hourglass(Clone)" && ((Component)Owner).gameObject.name != "Bumb(Clone)" && ((Component)Owner).gameObject.name != "Bell(Clone)" && ((Component)Owner).gameObject.name != "Black(Clone)" && ((Component)Owner).gameObject.name != "Fan_R(Clone)" && ((Component)Owner).gameObject.name != "Fan_L(Clone)")
+                if (Collision.gameObject.name == "dragon" || Collision.gameObject.name == "dragon(Clone)") if (!Owner.crackEffect && Owner.gameObject.name != "Treasure(Clone)" && Owner.gameObject.name != "ToxicBall(Clone)" && Owner.gameObject.name != "ThunderBall(Clone)" && Owner.gameObject.name != "Star3(Clone)" && Owner.gameObject.name != "Star2(Clone)" && Owner.gameObject.name != "Star1(Clone)" && Owner.gameObject.name != "Love(Clone)" && Owner.gameObject.name != "Ice(Clone)" && Owner.gameObject.name != "Hourglass(Clone)" && Owner.gameObject.name != "Bumb(Clone)" && Owner.gameObject.name != "Bell(Clone)" && Owner.gameObject.name != "Black(Clone)" && Owner.gameObject.name != "Fan_R(Clone)" && Owner.gameObject.name != "Fan_L(Clone)")
                     Owner.RC.randCandy();
                 if (Collision.gameObject.name == "dragon" && ((PlayerSC)Collision.gameObject.GetComponent(typeof(PlayerSC))).powerExsit)
                 {
-                    UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.powerRange, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                    UnityEngine.Object.Instantiate(Owner.powerRange, Owner.gameObject.transform.position, Quaternion.identity);
                     ((PlayerSC)Collision.gameObject.GetComponent(typeof(PlayerSC))).powerExsit = false;
                 }
-                if (Collision.gameObject.name == "dragon" || Collision.gameObject.name == "dragon(Clone)") if (!Owner.crackEffect && ((Component)Owner).gameObject.name != "Black(Clone)" && ((Component)Owner).gameObject.name != "Fan_R(Clone)" && ((Component)Owner).gameObject.name != "Fan_L(Clone)")
+                if (Collision.gameObject.name == "dragon" || Collision.gameObject.name == "dragon(Clone)") if (!Owner.crackEffect && Owner.gameObject.name != "Black(Clone)" && Owner.gameObject.name != "Fan_R(Clone)" && Owner.gameObject.name != "Fan_L(Clone)")
                     Owner.playerScript.comboNumber = Owner.playerScript.comboNumber + 1;
-                ObjectName = ((Component)Owner).gameObject.name;
+                ObjectName = Owner.gameObject.name;
                 CurrentName = ObjectName;
                 if (CurrentName == "Green(Clone)")
                 {
@@ -343,10 +342,10 @@ public partial class BrickScript : MonoBehaviour
                     if (Owner.health <= 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get ThunderBall");
+                        Debug.Log("get ThunderBall");
                         Owner.score.AddScore(14);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.laser, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_LaserBomb, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.laser, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_LaserBomb, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5) Owner.levelScript.ThunderBall_Number = Owner.levelScript.ThunderBall_Number + 1;
                         Owner.BrickPositioner.SendEmptyAndDestroy();
                     }
@@ -357,11 +356,11 @@ public partial class BrickScript : MonoBehaviour
                     if (Owner.health <= 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get ToxicBall");
+                        Debug.Log("get ToxicBall");
                         Owner.score.AddScore(15);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.toxicRange, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.PoisonBomb, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_ToxicBallBomb, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.toxicRange, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.PoisonBomb, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_ToxicBallBomb, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5) Owner.levelScript.ToxicBall_Number = Owner.levelScript.ToxicBall_Number + 1;
                         Owner.BrickPositioner.SendEmptyAndDestroy();
                     }
@@ -372,11 +371,11 @@ public partial class BrickScript : MonoBehaviour
                     if (Owner.health <= 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get Bumb");
+                        Debug.Log("get Bumb");
                         Owner.score.AddScore(16);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.bumbRange, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.bigbumb, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_Bomb, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.bumbRange, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.bigbumb, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_Bomb, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5) Owner.levelScript.Bumb_Number = Owner.levelScript.Bumb_Number + 1;
                         Owner.BrickPositioner.SendEmptyAndDestroy();
                     }
@@ -388,12 +387,12 @@ public partial class BrickScript : MonoBehaviour
                     if (Owner.health <= 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get Sand_Bell");
+                        Debug.Log("get Sand_Bell");
                         Owner.score.AddScore(0);
-                        ((Component)Owner).collider2D.isTrigger = true;
+                        Owner.collider2D.isTrigger = true;
                         Owner.ProduceGemAndLove("Bell");
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke2, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        Owner.sound_BrickBreak = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickBreak, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke2, Owner.gameObject.transform.position, Quaternion.identity);
+                        Owner.sound_BrickBreak = (GameObject)UnityEngine.Object.Instantiate(Owner.sound_BrickBreak, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5)
                         {
                             Owner.levelScript.Sand_Number = Owner.levelScript.Sand_Number + 1;
@@ -409,20 +408,20 @@ public partial class BrickScript : MonoBehaviour
                     Owner.health = Owner.health - 1;
                     if (Owner.health == 1)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke2, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke2, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 4);
                     }
 
                     if (Owner.health <= 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get Soil_Bell");
+                        Debug.Log("get Soil_Bell");
                         Owner.score.AddScore(1);
-                        ((Component)Owner).collider2D.isTrigger = true;
+                        Owner.collider2D.isTrigger = true;
                         Owner.ProduceGemAndLove("Bell");
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke2, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickBreak, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke2, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickBreak, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5)
                         {
                             Owner.levelScript.Soil_Number = Owner.levelScript.Soil_Number + 1;
@@ -438,27 +437,27 @@ public partial class BrickScript : MonoBehaviour
                     Owner.health = Owner.health - 1;
                     if (Owner.health == 2)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 3);
                     }
 
                     if (Owner.health == 1)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 4);
                     }
 
                     if (Owner.health <= 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get Rock_Bell");
+                        Debug.Log("get Rock_Bell");
                         Owner.score.AddScore(2);
-                        ((Component)Owner).collider2D.isTrigger = true;
+                        Owner.collider2D.isTrigger = true;
                         Owner.ProduceGemAndLove("Bell");
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickBreak, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickBreak, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5)
                         {
                             Owner.levelScript.Rock_Number = Owner.levelScript.Rock_Number + 1;
@@ -473,33 +472,33 @@ public partial class BrickScript : MonoBehaviour
                     Owner.health = Owner.health - 1;
                     if (Owner.health == 3)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 2);
                     }
                     else if (Owner.health == 2)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 3);
                     }
 
                     else if (Owner.health == 1)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 4);
                     }
 
                     else if (Owner.health == 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get Red_Bell");
+                        Debug.Log("get Red_Bell");
                         Owner.score.AddScore(3);
-                        ((Component)Owner).collider2D.isTrigger = true;
+                        Owner.collider2D.isTrigger = true;
                         Owner.ProduceGemAndLove("Bell");
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickBreak, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickBreak, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5)
                         {
                             Owner.levelScript.Red_Number = Owner.levelScript.Red_Number + 1;
@@ -514,41 +513,41 @@ public partial class BrickScript : MonoBehaviour
                     Owner.health = Owner.health - 1;
                     if (Owner.health == 4)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 1);
                     }
 
                     if (Owner.health == 3)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 2);
                     }
 
                     else if (Owner.health == 2)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 3);
                     }
 
                     else if (Owner.health == 1)
                     {
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickCrack, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickCrack, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.anim_child_break.SetInteger("status", 4);
                     }
 
                     else if (Owner.health == 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get Valcon_Bell");
+                        Debug.Log("get Valcon_Bell");
                         Owner.score.AddScore(4);
-                        ((Component)Owner).collider2D.isTrigger = true;
+                        Owner.collider2D.isTrigger = true;
                         Owner.ProduceGemAndLove("Bell");
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.smoke1, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_BrickBreak, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.smoke1, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_BrickBreak, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5)
                         {
                             Owner.levelScript.Valcon_Number = Owner.levelScript.Valcon_Number + 1;
@@ -567,7 +566,7 @@ public partial class BrickScript : MonoBehaviour
                         Owner.Collected = true;
                         Owner.score.AddScore(6);
                         if (Owner.levelScript.gameStatus == 5) Owner.levelScript.Ice_Number = Owner.levelScript.Ice_Number + 1;
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.icebreak, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.icebreak, Owner.gameObject.transform.position, Quaternion.identity);
                         Owner.BrickPositioner.SendEmptyAndDestroy();
                     }
                 }
@@ -578,11 +577,11 @@ public partial class BrickScript : MonoBehaviour
                     if (Owner.health <= 0 && !Owner.Collected)
                     {
                         Owner.Collected = true;
-                        Debug.Log((object)"get GunPowder");
+                        Debug.Log("get GunPowder");
                         Owner.score.AddScore(7);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.explosiveRange, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.bigbumb, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_Bomb, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.explosiveRange, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.bigbumb, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.sound_Bomb, Owner.gameObject.transform.position, Quaternion.identity);
                         if (Owner.levelScript.gameStatus == 5) Owner.levelScript.GunPowder_Number = Owner.levelScript.GunPowder_Number + 1;
                         Owner.BrickPositioner.SendEmptyAndDestroy();
                     }
@@ -596,7 +595,7 @@ public partial class BrickScript : MonoBehaviour
                 Owner.health = Owner.health - 1;
                 if (Owner.health == 1)
                 {
-                    return Yield(2, new WaitForSeconds((float)2));
+                    return Yield(2, new WaitForSeconds(2));
                 }
 
                 if (Owner.health > 0)
@@ -605,28 +604,28 @@ public partial class BrickScript : MonoBehaviour
                 }
 
                 Owner.score.AddScore(25);
-                UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.sound_Treasure, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                ((Component)Owner).collider2D.isTrigger = true;
+                UnityEngine.Object.Instantiate(Owner.sound_Treasure, Owner.gameObject.transform.position, Quaternion.identity);
+                Owner.collider2D.isTrigger = true;
                 ItemIndex = Owner.eventScript.GetReward(Owner.levelScript.stage);
                 if (ItemIndex != -1)
                 {
                     Owner.ProduceItem(ItemIndex);
-                    ItemName = RuntimeServices.op_Addition("item0", string.Format("{0:00}", (object)ItemIndex));
-                    Owner.levelScript.gainItem.Add((object)ItemName);
+                    ItemName = RuntimeServices.op_Addition("item0", string.Format("{0:00}", ItemIndex));
+                    Owner.levelScript.gainItem.Add(ItemName);
                 }
                 if (ItemIndex == -1)
                 {
                     if (Owner.levelScript.lifeLimited)
                     {
                         if (Owner.levelScript.gameStatus == 5) Owner.levelScript.Love_Number = Owner.levelScript.Love_Number + 1;
-                        LoveInstance = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.love, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                        UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.shiny, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                        LoveInstance = (GameObject)UnityEngine.Object.Instantiate(Owner.love, Owner.gameObject.transform.position, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Owner.shiny, Owner.gameObject.transform.position, Quaternion.identity);
                         return Yield(3, new WaitForSeconds(.5f));
                     }
 
                     if (Owner.levelScript.gameStatus == 5) Owner.levelScript.Hourglass_Number = Owner.levelScript.Hourglass_Number + 50;
-                    HourglassInstance = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.hourglass, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
-                    UnityEngine.Object.Instantiate((UnityEngine.Object)Owner.shiny, ((Component)Owner).gameObject.transform.position, Quaternion.identity);
+                    HourglassInstance = (GameObject)UnityEngine.Object.Instantiate(Owner.hourglass, Owner.gameObject.transform.position, Quaternion.identity);
+                    UnityEngine.Object.Instantiate(Owner.shiny, Owner.gameObject.transform.position, Quaternion.identity);
                     return Yield(4, new WaitForSeconds(.5f));
                 }
 

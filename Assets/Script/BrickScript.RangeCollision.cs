@@ -8,8 +8,8 @@ public partial class BrickScript : MonoBehaviour {
 		if (GameObject.FindGameObjectWithTag("Player") != null) {
 			
 			string collide_tag = transform.gameObject.tag;
-			string objectName = ((GameObject)transform.gameObject).name;
-			string PtouchName = ((GameObject)theCollision.gameObject).name;
+			string objectName = transform.gameObject.name;
+			string PtouchName = theCollision.gameObject.name;
 			string PtouchTag = theCollision.gameObject.tag;
 
 
