@@ -1,5 +1,5 @@
 // Stand-in for the Boo runtime (Boo.Lang.dll), which Unity ships for UnityScript/Boo code:
-// the generator base classes and the string concatenation that the compiled BrickScript generators use.
+// the generator base classes that the compiled BrickScript generators use.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,12 +32,5 @@ namespace Boo.Lang {
 			_current = default(T);
 			return true;
 		}
-	}
-}
-
-namespace Boo.Lang.Runtime {
-
-	public static class RuntimeServices {
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
 	}
 }

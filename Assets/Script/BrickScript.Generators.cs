@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 
 public partial class BrickScript : MonoBehaviour
 {
@@ -610,7 +609,7 @@ public partial class BrickScript : MonoBehaviour
                 if (ItemIndex != -1)
                 {
                     Owner.ProduceItem(ItemIndex);
-                    ItemName = RuntimeServices.op_Addition("item0", string.Format("{0:00}", ItemIndex));
+                    ItemName = "item0" + string.Format("{0:00}", ItemIndex);
                     Owner.levelScript.gainItem.Add(ItemName);
                 }
                 if (ItemIndex == -1)
