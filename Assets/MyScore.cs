@@ -195,19 +195,19 @@ public class MyScore : MonoBehaviour
 				number+=1;
 		}
 
-		bool gotX = false;
+		bool arrived = false;
 
 		if(playerScript)
 		{
-			gotX = playerScript.got;
+			arrived = playerScript.got;
 		}
 
-		if(gotX == true) // 已經到達終點
+		if(arrived == true) // 已經到達終點
 		{
 		
 			if(TimeMode == true) // 時間模式
 			{
-				int timeX = (int)playerScript.Timer;
+				int timeLeft = (int)playerScript.Timer;
 				
 				if(
 					listLimit2[19] != -1 ||
@@ -218,7 +218,7 @@ public class MyScore : MonoBehaviour
 					listLimit1[21] != -1
 				)
 				{
-					if(timeX + 1 <= 0) // 時間到達
+					if(timeLeft + 1 <= 0) // 時間到達
 					{
 						if(number == listName.Count && number > 0)
 						{
@@ -251,7 +251,7 @@ public class MyScore : MonoBehaviour
 						yield return new WaitForSeconds(0.5f);
 						LevelClear();
 					}
-					else if(timeX + 1 <= 0)
+					else if(timeLeft + 1 <= 0)
 					{
 						isGameOver = true;
 						musicScript.musicStatus = false;
@@ -264,13 +264,13 @@ public class MyScore : MonoBehaviour
 			}
 			else // 步數模式
 			{
-				int lifeX = 0;
+				int lifeLeft = 0;
 				if(playerScript)
 				{
-					lifeX = playerScript.life;
+					lifeLeft = playerScript.life;
 				}
 
-				if(lifeX<= 0) // 步數到達 
+				if(lifeLeft<= 0) // 步數到達 
 				{
 					isGameOver = true;
 					musicScript.musicStatus = false;

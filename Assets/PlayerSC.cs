@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class PlayerSC : MonoBehaviour {
@@ -206,18 +204,18 @@ public class PlayerSC : MonoBehaviour {
 	}
 
 	public void OnCollisionEnter2D(Collision2D coll) {
-		float a = this.transform.rigidbody2D.velocity.y;
-		if ( !( a >= 5 ) && !( a <= 0 ) ) {
-			float b = this.transform.rigidbody2D.velocity.y + 1;
+		float velY = this.transform.rigidbody2D.velocity.y;
+		if ( !( velY >= 5 ) && !( velY <= 0 ) ) {
+			float newVelY = this.transform.rigidbody2D.velocity.y + 1;
 			Vector2 temp = this.transform.rigidbody2D.velocity;
-			temp.y = b;
+			temp.y = newVelY;
 			this.transform.rigidbody2D.velocity = temp;
 		}
 
-		if ( !( a <= -5 ) && !( a >= 0 ) ) {
-			float b = this.transform.rigidbody2D.velocity.y - 1;
+		if ( !( velY <= -5 ) && !( velY >= 0 ) ) {
+			float newVelY = this.transform.rigidbody2D.velocity.y - 1;
 			Vector2 temp = this.transform.rigidbody2D.velocity;
-			temp.y = b;
+			temp.y = newVelY;
 			this.transform.rigidbody2D.velocity = temp;
 		}
 	}
@@ -250,17 +248,17 @@ public class PlayerSC : MonoBehaviour {
 	
 	virtual public void ShowArmLine() {
 		
-		bool fake = true;
+		bool pressed = true;
 			
-		Vector3 v12 = (bow_arm.transform.position - this.transform.position);
-		Vector3 v3 = this.transform.up;
+		Vector3 toArm = (bow_arm.transform.position - this.transform.position);
+		Vector3 up = this.transform.up;
 		
-		float angle = Vector3.Angle(v12, v3);
+		float angle = Vector3.Angle(toArm, up);
 		if ( this.transform.position.x < 0 ) {
 			angle = -angle;
 		}
 		
-		if ( gameStatus == 5 && dragonStatus == 1 && !( angle <= -85 ) && !( angle >= 85 ) && mousePutStaus == fake ) {
+		if ( gameStatus == 5 && dragonStatus == 1 && !( angle <= -85 ) && !( angle >= 85 ) && mousePutStaus == pressed ) {
 			if ( Taget ) {
 				Taget.SetActive ( true);
 			}				
@@ -422,17 +420,16 @@ public class PlayerSC : MonoBehaviour {
 			this.transform.rigidbody2D.gravityScale = 0;
 			this.transform.rigidbody2D.angularVelocity = 0;
 			
-			float tempPosY = DEF_Y;
 			Vector3	tempPos = this.transform.position;
-			tempPos.y = tempPosY;
+			tempPos.y = DEF_Y;
 			this.transform.position = tempPos;
 			
-			int sim = UnityEngine.Random.Range( 0 , 2); 
-			if ( sim == 0 ) 
+			int deadType = UnityEngine.Random.Range( 0 , 2); 
+			if ( deadType == 0 ) 
 			{
 				isLifeDes = false;
 				dragon.OnDead();
-			} else if ( sim == 1) 
+			} else if ( deadType == 1) 
 			{
 				isLifeDes = false;
 				dragon.OnDead2();
@@ -466,10 +463,10 @@ public class PlayerSC : MonoBehaviour {
 
 	virtual public void SetDefaultLife() {
 		if ( levelScript.gameStatus == 2 && !isGotDefult ) {
-			int[] tempA = saveSc.GetComboNumber123();
-			comboLv1 = tempA[0];
-			comboLv2 = tempA[1];
-			comboLv3 = tempA[2];
+			int[] comboLevels = saveSc.GetComboNumber123();
+			comboLv1 = comboLevels[0];
+			comboLv2 = comboLevels[1];
+			comboLv3 = comboLevels[2];
 			defaultHealth = saveSc.GetDefaultEnergy();
 			defaultLife = saveSc.GetDefaultLife();
 			health = defaultHealth;
@@ -497,7 +494,7 @@ public class PlayerSC : MonoBehaviour {
 	}
 
 	virtual public void ComboSpeed() {
-		GameObject[] tempCopy = GameObject.FindGameObjectsWithTag( "Copy" );
+		GameObject[] copies = GameObject.FindGameObjectsWithTag( "Copy" );
 		Vector2  temp = this.transform.rigidbody2D.velocity;
 		float tempNum = temp.magnitude;
 		
@@ -507,7 +504,7 @@ public class PlayerSC : MonoBehaviour {
 			}else if ( tempNum > speedLimit2 ) {
 				temp /= speedScale;
 			}
-			foreach ( GameObject copy in tempCopy ) {
+			foreach ( GameObject copy in copies ) {
 				Vector2 tempD = copy.transform.rigidbody2D.velocity;
 				float tempNumD = tempD.magnitude;
 				if ( tempNumD < speedLimit2 ) {
@@ -524,7 +521,7 @@ public class PlayerSC : MonoBehaviour {
 			}else if ( tempNum > speedLimit3 ) {
 				temp /= speedScale;
 			}
-			foreach ( GameObject copy in tempCopy ) {
+			foreach ( GameObject copy in copies ) {
 				Vector2 tempD = copy.transform.rigidbody2D.velocity;
 				float tempNumD = tempD.magnitude;
 				if ( tempNumD < speedLimit3 ) {
@@ -640,7 +637,7 @@ public class PlayerSC : MonoBehaviour {
 
 
 
-		Vector2 temp0;
+		Vector2 shotForce;
 
 		switch ( dragonStatus ) {
 		case 0 :					//球状態	
@@ -663,11 +660,11 @@ public class PlayerSC : MonoBehaviour {
 
 			if ( go ) goToOgPosition_Force();
 			else {
-				Vector2 tempMousePBuy = GameObject.FindGameObjectWithTag( "MainCamera" ).transform.camera.ScreenToWorldPoint( Input.mousePosition );
+				Vector2 mouseWorldPos = GameObject.FindGameObjectWithTag( "MainCamera" ).transform.camera.ScreenToWorldPoint( Input.mousePosition );
 				if ( Input.GetMouseButton ( 0 ) && Input.touchCount <= 1 ) {					
 
 					mousePutStaus = true;
-					FixRange( tempMousePBuy.x , tempMousePBuy.y );
+					FixRange( mouseWorldPos.x , mouseWorldPos.y );
 					PowerTimerIns ();
 				}
 				if ( Input.GetMouseButtonUp ( 0 ) ) {
@@ -685,8 +682,8 @@ public class PlayerSC : MonoBehaviour {
 					}
 					else {
 						
-						temp0 = GenerateSpd( ( bow_arm.gameObject.transform.position.x - this.transform.position.x ), ( bow_arm.gameObject.transform.position.y - this.transform.position.y));
-						this.transform.rigidbody2D.AddForce( temp0 );
+						shotForce = GenerateSpd( ( bow_arm.gameObject.transform.position.x - this.transform.position.x ), ( bow_arm.gameObject.transform.position.y - this.transform.position.y));
+						this.transform.rigidbody2D.AddForce( shotForce );
 						
 						dragon.OnFly();
 						GameObject sd = (GameObject)Instantiate( sound_Shot , this.gameObject.transform.position , Quaternion.identity);

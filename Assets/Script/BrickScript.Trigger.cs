@@ -396,44 +396,44 @@ public partial class BrickScript : MonoBehaviour
                     else if (name == "Sand_Blue(Clone)" || name == "Soil_Blue(Clone)" || name == "Rock_Blue(Clone)" || name == "Red_Blue(Clone)" || name == "Valcon_Blue(Clone)")
                     {
                         Debug.Log("im here");
-                        GameObject green_BlueGem = (GameObject)Instantiate(this.green_BlueGem, gameObject.transform.position, Quaternion.identity);
-                        ((SetBrickPosition)green_BlueGem.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
-                        ((SetBrickPosition)green_BlueGem.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
+                        GameObject green = (GameObject)Instantiate(green_BlueGem, gameObject.transform.position, Quaternion.identity);
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
                         Destroy(gameObject);
                     }
                     else if (name == "Sand_Green(Clone)" || name == "Soil_Green(Clone)" || name == "Rock_Green(Clone)" || name == "Red_Green(Clone)" || name == "Valcon_Green(Clone)")
                     {
-                        GameObject green_GreenGem = (GameObject)Instantiate(this.green_GreenGem, gameObject.transform.position, Quaternion.identity);
-                        ((SetBrickPosition)green_GreenGem.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
-                        ((SetBrickPosition)green_GreenGem.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
+                        GameObject green = (GameObject)Instantiate(green_GreenGem, gameObject.transform.position, Quaternion.identity);
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
                         Destroy(gameObject);
                     }
                     else if (name == "Sand_Red(Clone)" || name == "Soil_Red(Clone)" || name == "Rock_Red(Clone)" || name == "Red_Red(Clone)" || name == "Valcon_Red(Clone)")
                     {
-                        GameObject green_RedGem = (GameObject)Instantiate(this.green_RedGem, gameObject.transform.position, Quaternion.identity);
-                        ((SetBrickPosition)green_RedGem.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
-                        ((SetBrickPosition)green_RedGem.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
+                        GameObject green = (GameObject)Instantiate(green_RedGem, gameObject.transform.position, Quaternion.identity);
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
                         Destroy(gameObject);
                     }
                     else if (name == "Sand_Silver(Clone)" || name == "Soil_Silver(Clone)" || name == "Rock_Silver(Clone)" || name == "Red_Silver(Clone)" || name == "Valcon_Silver(Clone)")
                     {
-                        GameObject green_SilverGem = (GameObject)Instantiate(this.green_SilverGem, gameObject.transform.position, Quaternion.identity);
-                        ((SetBrickPosition)green_SilverGem.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
-                        ((SetBrickPosition)green_SilverGem.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
+                        GameObject green = (GameObject)Instantiate(green_SilverGem, gameObject.transform.position, Quaternion.identity);
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
                         Destroy(gameObject);
                     }
                     else if (name == "Sand_Gold(Clone)" || name == "Soil_Gold(Clone)" || name == "Rock_Gold(Clone)" || name == "Red_Gold(Clone)" || name == "Valcon_Gold(Clone)")
                     {
-                        GameObject green_GoldGem = (GameObject)Instantiate(this.green_GoldGem, gameObject.transform.position, Quaternion.identity);
-                        ((SetBrickPosition)green_GoldGem.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
-                        ((SetBrickPosition)green_GoldGem.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
+                        GameObject green = (GameObject)Instantiate(green_GoldGem, gameObject.transform.position, Quaternion.identity);
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
                         Destroy(gameObject);
                     }
                     else if (name == "Sand_Bell(Clone)" || name == "Soil_Bell(Clone)" || name == "Rock_Bell(Clone)" || name == "Red_Bell(Clone)" || name == "Valcon_Bell(Clone)")
                     {
-                        GameObject green_Bell = (GameObject)Instantiate(this.green_Bell, gameObject.transform.position, Quaternion.identity);
-                        ((SetBrickPosition)green_Bell.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
-                        ((SetBrickPosition)green_Bell.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
+                        GameObject green = (GameObject)Instantiate(green_Bell, gameObject.transform.position, Quaternion.identity);
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).XBrick = BrickPositioner.XBrick;
+                        ((SetBrickPosition)green.GetComponent(typeof(SetBrickPosition))).YBrick = BrickPositioner.YBrick;
                         Destroy(gameObject);
                     }
                 }
@@ -517,16 +517,16 @@ public partial class BrickScript : MonoBehaviour
                                     if (levelScript.gameStatus == 5) levelScript.Star3_Number = (levelScript.Star3_Number + 1);
                                     DeleteAllCopyDragons();
                                     Instantiate(sound_SUPER, gameObject.transform.position, Quaternion.identity);
-                                    GameObject ob1 = (GameObject)Instantiate(dragonOb, GameObject.FindGameObjectWithTag("Player").gameObject.transform.position, Quaternion.identity);
-                                    ((Dragon)ob1.transform.GetComponent(typeof(Dragon))).OnStar3();
-                                    ((PlayerSC)ob1.GetComponent(typeof(PlayerSC))).copy = true;
-                                    ob1.transform.rigidbody2D.AddForce(new Vector2(-450, -450));
-                                    ((PlayerSC)ob1.transform.GetComponent(typeof(PlayerSC))).star3Timer = (((PlayerSC)ob1.transform.GetComponent(typeof(PlayerSC))).star3Timer + 10);
-                                    GameObject ob2 = (GameObject)Instantiate(dragonOb, GameObject.FindGameObjectWithTag("Player").gameObject.transform.position, Quaternion.identity);
-                                    ((Dragon)ob2.transform.GetComponent(typeof(Dragon))).OnStar3();
-                                    ((PlayerSC)ob2.GetComponent(typeof(PlayerSC))).copy = true;
-                                    ob2.transform.rigidbody2D.AddForce(new Vector2(450, 450));
-                                    ((PlayerSC)ob2.transform.GetComponent(typeof(PlayerSC))).star3Timer = (((PlayerSC)ob2.transform.GetComponent(typeof(PlayerSC))).star3Timer + 10);
+                                    GameObject copyDragon1 = (GameObject)Instantiate(dragonOb, GameObject.FindGameObjectWithTag("Player").gameObject.transform.position, Quaternion.identity);
+                                    ((Dragon)copyDragon1.transform.GetComponent(typeof(Dragon))).OnStar3();
+                                    ((PlayerSC)copyDragon1.GetComponent(typeof(PlayerSC))).copy = true;
+                                    copyDragon1.transform.rigidbody2D.AddForce(new Vector2(-450, -450));
+                                    ((PlayerSC)copyDragon1.transform.GetComponent(typeof(PlayerSC))).star3Timer = (((PlayerSC)copyDragon1.transform.GetComponent(typeof(PlayerSC))).star3Timer + 10);
+                                    GameObject copyDragon2 = (GameObject)Instantiate(dragonOb, GameObject.FindGameObjectWithTag("Player").gameObject.transform.position, Quaternion.identity);
+                                    ((Dragon)copyDragon2.transform.GetComponent(typeof(Dragon))).OnStar3();
+                                    ((PlayerSC)copyDragon2.GetComponent(typeof(PlayerSC))).copy = true;
+                                    copyDragon2.transform.rigidbody2D.AddForce(new Vector2(450, 450));
+                                    ((PlayerSC)copyDragon2.transform.GetComponent(typeof(PlayerSC))).star3Timer = (((PlayerSC)copyDragon2.transform.GetComponent(typeof(PlayerSC))).star3Timer + 10);
                                     anim.SetInteger("status", -1);
                                     yield return new WaitForSeconds(0.2f);
                                     BrickPositioner.SendEmptyAndDestroy();
