@@ -76,7 +76,11 @@ public class MyParse : MonoBehaviour {
 				};
 				user["nickname"] = username;
 				user["mallMoney"] = 0;
-				user.SignUpAsync();			
+				if (user.SignUpAsync().ContinueWith(s => s.IsFaulted || s.IsCanceled).Result)
+				{
+					Debug.Log("Not Created");
+					return;
+				}
 			Debug.Log("Create account");
 			//add user bell -----------------------------------
 				ParseObject userBell = new ParseObject("Bell");
@@ -419,7 +423,7 @@ public class MyParse : MonoBehaviour {
 						var tmp = result;
 						
 						tmp.SaveAsync().ContinueWith(tt => {
-							tmp["mallMoney"] = tmp.Get<int>("mallMoney") + money;
+							tmp.Increment("mallMoney", money);
 							tmp.SaveAsync().Wait();
 							Debug.Log("Add "+money+" money");
 						}).Wait();
@@ -439,7 +443,7 @@ public class MyParse : MonoBehaviour {
 						var tmp = result;
 						
 						tmp.SaveAsync().ContinueWith(tt => {
-							tmp["mallMoney"] = tmp.Get<int>("mallMoney") - money;
+							tmp.Increment("mallMoney", -money);
 							tmp.SaveAsync().Wait();
 							Debug.Log("Minus "+money+" money");
 						}).Wait();

@@ -1,6 +1,7 @@
 // Stand-in for the Parse Unity SDK (Parse.dll) and the Parse cloud behind it (the game's server),
 // held in memory for the run. The "server" answers one request at a time, in the order they were issued,
-// on pool threads; it keeps its own copies of the rows (saves copy fields in, queries copy fields out).
+// on pool threads; it keeps its own copies of the rows (saves copy in the fields set or incremented since
+// the object's last save or fetch, an increment added to the row's value then; queries copy fields out).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +13,12 @@ using System.Threading.Tasks;
 namespace Parse {
 	public class ParseObject {
 		readonly Dictionary<string, object> fields = new Dictionary<string, object>();
+		readonly Dictionary<string, object> changes = new Dictionary<string, object>();
+
+		// An increment waiting for the next save.
+		internal class Added {
+			public long Amount;
+		}
 
 		public ParseObject(string className) {
 			ClassName = className;
@@ -30,7 +37,17 @@ namespace Parse {
 			set {
 				lock (fields) {
 					fields[key] = value;
+					changes[key] = value;
 				}
+			}
+		}
+
+		public void Increment(string key, long amount) {
+			lock (fields) {
+				object value, change;
+				fields[key] = (fields.TryGetValue(key, out value) ? Convert.ToInt64(value) : 0) + amount;
+				bool set = changes.TryGetValue(key, out change) && !(change is Added);
+				changes[key] = set ? fields[key] : new Added { Amount = amount + (change is Added ? ((Added)change).Amount : 0) };
 			}
 		}
 
@@ -62,9 +79,12 @@ namespace Parse {
 			}
 		}
 
+		// Takes the changes since the last save or fetch: the next save sends only those.
 		internal Dictionary<string, object> Snapshot() {
 			lock (fields) {
-				return new Dictionary<string, object>(fields);
+				Dictionary<string, object> taken = new Dictionary<string, object>(changes);
+				changes.Clear();
+				return taken;
 			}
 		}
 	}
@@ -239,13 +259,17 @@ namespace Parse {
 			obj.ObjectId = row.ObjectId;
 			foreach (KeyValuePair<string, object> field in row.Fields)
 				obj[field.Key] = field.Value;
+			obj.Snapshot();
 			return obj;
 		}
 
 		internal static void Save(ParseObject obj, Dictionary<string, object> fields) {
 			Row row = Insert(obj);
-			foreach (KeyValuePair<string, object> field in fields)
-				row.Fields[field.Key] = field.Value;
+			foreach (KeyValuePair<string, object> field in fields) {
+				object old;
+				ParseObject.Added added = field.Value as ParseObject.Added;
+				row.Fields[field.Key] = added == null ? field.Value : (row.Fields.TryGetValue(field.Key, out old) ? Convert.ToInt64(old) : 0) + added.Amount;
+			}
 		}
 
 		internal static void Delete(ParseObject obj) {

@@ -30,6 +30,13 @@ public class OnlineTests {
 		return name;
 	}
 
+	// Another device signs up the name that the next new account would take.
+	static ParseUser NextAccountTaken() {
+		ParseUser other = new ParseUser { Username = string.Format("{0:0000000}", ParseUser.Query.CountAsync().Result + 1 + 103010031), Password = "secret" };
+		other.SignUpAsync().Wait();
+		return other;
+	}
+
 	[Fact]
 	public void ANewPlayersAccountIsCreatedAndAWrongPasswordFallsBackToTheSavedOne() {
 		Game.Map();
@@ -55,6 +62,13 @@ public class OnlineTests {
 		Parse.Login("0000000", PlayerPrefs.GetString("password"));
 		System.Threading.Thread.Sleep(200);
 		lock (Host.log) Assert.Equal(failed + 2, Host.log.Count(line => line == "Not Logined"));
+
+		// Another device signed up the next account's name first: no account is made, and no bell row under that name.
+		ParseUser other = NextAccountTaken();
+		Parse.CreateAccount();
+		Play.Wait(() => { lock (Host.log) return Host.log.Contains("Not Created"); }, "the refused sign-up");
+		other.DeleteAsync();
+		Assert.Empty(Rows("Bell", "username", other.Username));
 	}
 
 	[Fact]
@@ -138,7 +152,7 @@ public class OnlineTests {
 		Game.Map();
 		string me = PlayerPrefs.GetString("account");
 		MyParse.AddMallMoney("an.unknown.product");
-		// Each add saves the money it read: the next waits until this one's save is queued.
+		// An unknown product adds no money.
 		Play.Wait(() => { lock (Host.log) return Host.log.Contains("Add 0 money"); }, "the unknown product's save");
 		MyParse.AddMallMoney("com.melbero.tgh.money30_5");
 		Play.Wait(() => Rows("PurchaseInfo", "username", me).Count == 2, "the purchase log");
@@ -149,6 +163,11 @@ public class OnlineTests {
 		MyParse.MinusMallMoney(3);
 		Play.Wait(() => Rows("_User", "username", me)[0].Get<int>("mallMoney") == 2, "the spending");
 		Play.Wait(() => MyParse.isGetMallMoney && MyParse.mallMoney == 2, "the money shown after spending");
+
+		// Two spendings issued together both count.
+		MyParse.MinusMallMoney(1);
+		MyParse.MinusMallMoney(1);
+		Play.Wait(() => Rows("_User", "username", me)[0].Get<int>("mallMoney") == 0, "both spendings");
 
 		string product = "product" + System.Guid.NewGuid().ToString("N");
 		Save("MallList", "ProductID", product + "b", "MallMoney", 30, "Index", 900002, "Tag", 1, "Enable", true);

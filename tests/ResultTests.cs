@@ -145,6 +145,22 @@ public class ResultTests {
 		Assert.Empty(saved.arr_Stage3_Clear.Concat(saved.arr_Stage3_Star));
 	}
 
+	// A level that needs three items: turning them in hides all three need icons.
+	[Fact]
+	public void UnlockingALevelThatNeedsThreeItemsHidesAllThreeNeeds() {
+		Game.Map(2, 1);
+		GameObject.Find("EventControoler").GetComponent<LoadCSV>().lockTable[0][1] = "0;1;2";
+		Play.Pick(2, 1);
+		Assert.True(NeedIcon(3, "cover").enabled);
+		SaveMyData saved = GameObject.Find("EventControoler").GetComponent<SaveMyData>();
+		saved.arr_Treasure[0] = saved.arr_Treasure[1] = saved.arr_Treasure[2] = 1;
+		Play.Tap(GameObject.Find("Lock Button"));
+		for (int i = 1; i <= 3; i++) {
+			Assert.False(GameObject.Find("Need Icon" + i).GetComponent<UISprite>().enabled);
+			Assert.False(NeedIcon(i, "Sprite").enabled || NeedIcon(i, "cover").enabled);
+		}
+	}
+
 	static UISprite NeedIcon(int index, string part) {
 		return GameObject.Find("Need Icon" + index).GetComponentsInChildren<UISprite>().First(sprite => sprite.name == part);
 	}

@@ -79,7 +79,7 @@ public class PaintBells : MonoBehaviour {
 					component.GetComponent<UISprite>().enabled = false;
 				}	
 			}
-			for(int j=0;j<2;j++){
+			for(int j=0;j<3;j++){
 				GameObject needIcon = GameObject.Find("Need Icon"+(j+1));
 				if(j<needNum.Count){	
 					needIcon.GetComponent<UISprite>().enabled = false;
